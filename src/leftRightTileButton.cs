@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Floor button that holds the linked leftRightTile open while a player stands on it.
+/// </summary>
+public class leftRightTileButton : MonoBehaviour
+{
+    private Animator buttonAnimator;
+    public leftRightTile tileScript; // leftRightTile 스크립트 참조 
+
+    void Start()
+    {
+        buttonAnimator = GetComponent<Animator>();
+
+        if (tileScript == null)
+        {
+            Debug.LogError("leftRightTile script reference is not assigned in the Inspector.");
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.CompareTag("sunny") || other.CompareTag("moony"))
+        {
+            // 버튼을 누르는 트리거 실행
+            buttonAnimator.SetTrigger("PressButton");
+
+            // leftRightTile에 버튼 상태 전달 
+            if (tileScript != null)
+            {
+                // Either player entering sets pressed; there is no count of who is on it.
+                tileScript.SetButtonState(true);
+            }
+            else
+            {
+                Debug.LogError("leftRightTile script reference is null. Ensure it is properly assigned.");
+            }
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        // 오브젝트가 버튼에서 벗어나면 버튼을 원래 위치로 되돌리는 트리거 실행
+        if (other.CompareTag("sunny") || other.CompareTag("moony"))
+        {
+            // Any player leaving releases the tile, even if the other player is still standing on
+            // the button.
+            buttonAnimator.SetTrigger("ReleaseButton");
+
+            // leftRightTile에 버튼 상태 전달
+            if (tileScript != null)
+            {
+                tileScript.SetButtonState(false);
+            }
+            else
+            {
+                Debug.LogError("leftRightTile script reference is null. Ensure it is properly assigned.");
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Slides down by yOffsetOnPress while pressed and back to its start otherwise.
+/// </summary>
+public class stage5GreenTile : MonoBehaviour
+{
+    public float yOffsetOnPress = 2f;
+    public float lerpSpeed = 2f;
+
+    private bool isButtonPressed = false;
+    private Vector3 originalPosition;
+
+    private AudioSource greenTileAudioSource;
+    public AudioClip greenTileSound;
+
+    void Start()
+    {
+        // The rest position is taken once at Start, so moving the tile later in the scene shifts
+        // nothing.
+        originalPosition = transform.position;
+
+        greenTileAudioSource = gameObject.AddComponent<AudioSource>();
+    }
+
+    void Update()
+    {
+        Vector3 targetPosition = isButtonPressed ? originalPosition - new Vector3(0, yOffsetOnPress, 0) : originalPosition;
+
+        // Lerp by deltaTime*lerpSpeed eases in, covering about 1/30 of the gap per frame at 60 fps
+        // and speed 2.
+        transform.position = Vector3.Lerp(transform.position, targetPosition, Time.deltaTime * lerpSpeed);
+    }
+
+    public void SetButtonState(bool isPressed)
+    {
+        // Sound plays only on a real change, so repeated calls with the same state stay silent.
+        if (isPressed != isButtonPressed)
+        {
+            isButtonPressed = isPressed;
+            greenTileAudioSource.PlayOneShot(greenTileSound);
+        }
+    }
+}
