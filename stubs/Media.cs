@@ -5,17 +5,36 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// Holds its parameters; the scene gives it its states (AddState), as the controller asset would.
+    /// The current state is the first whose bool is true.
+    /// </summary>
     public class Animator : Behaviour
     {
-        public void SetBool(string name, bool value)
+        private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        private readonly HashSet<string> triggers = new HashSet<string>();
+        private readonly List<(string name, string boolName, float length)> states = new List<(string, string, float)>();
+        private string current;
+        private float time;
+
+        public void AddState(string name, string boolName, float length) => states.Add((name, boolName, length));
+
+        public void SetBool(string name, bool value) => bools[name] = value;
+
+        public void SetTrigger(string name) => triggers.Add(name);
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
+            float length = states.Find(s => s.name == current).length;
+            return new AnimatorStateInfo(current, length > 0 ? time / length : 0);
         }
 
-        public void SetTrigger(string name)
+        internal void Step()
         {
+            string next = states.Find(s => bools.TryGetValue(s.boolName, out bool on) && on).name;
+            time = next == current ? time + Time.deltaTime : 0;
+            current = next;
         }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => default;
     }
 
     public struct AnimatorStateInfo
@@ -45,10 +64,19 @@ namespace UnityEngine
     {
         public AudioClip clip;
 
-        public bool isPlaying => false;
+        private double playingUntil;
 
+        public bool isPlaying => Engine.now < playingUntil - 1e-4;
+
+        /// <summary>Prints "sound: NAME"; isPlaying stays true for the clip's length.</summary>
         public void PlayOneShot(AudioClip clip)
         {
+            if (clip == null)
+            {
+                return;
+            }
+            System.Console.WriteLine("sound: " + clip.name);
+            playingUntil = System.Math.Max(playingUntil, Engine.now + clip.length);
         }
     }
 

@@ -62,6 +62,10 @@ namespace UnityEngine
 
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) => new Collider2D[0];
 
+        internal static void Step()
+        {
+        }
+
         public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
         {
         }

@@ -15,13 +15,24 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         private static Scene active;
+        private static string pending;
 
         public static event System.Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() => active;
 
-        public static void LoadScene(string sceneName)
+        /// <summary>Takes effect at the end of the frame.</summary>
+        public static void LoadScene(string sceneName) => pending = sceneName;
+
+        internal static void LoadPending()
         {
+            if (pending != null)
+            {
+                active = new Scene { name = pending };
+                pending = null;
+                Engine.Clear();
+                sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+            }
         }
     }
 }
