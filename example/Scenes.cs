@@ -132,7 +132,7 @@ public static class Scenes
     private static GameObject Button(string name, float x)
     {
         GameObject button = Make(name, x, 0.25f);
-        Box(button, 1, 0.5f, true);
+        Box(button, 0.6f, 0.5f, true);
         button.AddComponent<Animator>();
         return button;
     }
@@ -180,7 +180,7 @@ public static class Scenes
         door.doorClosedSprite = Art("doorClosed");
         door.doorOpenedSprite = Art("doorOpened");
         door.openDoorSound = Clip("openDoor");
-        door.activeDoorSound = Clip("activeDoor", 1);
+        door.activeDoorSound = Clip("activeDoor", 1.2f);
 
         TextMeshProUGUI timerText = Make("Timer", 0, 6).AddComponent<TextMeshProUGUI>();
         timerText.gameObject.AddComponent<Timer>().timerText = timerText;

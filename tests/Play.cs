@@ -31,11 +31,22 @@ public static class Play
 
     public static void Click(string name, string method, object value = null) => GameObject.Find(name).SendMessage(method, value);
 
-    /// <summary>How many times the sound was played since the last call.</summary>
-    public static int Heard(string sound)
+    /// <summary>Holds the player's key toward x until it is within 0.2 of it, then lets it stop.</summary>
+    public static void WalkTo(string player, float x)
     {
-        int count = output.ToString().Split('\n').Count(l => l.Trim() == "sound: " + sound);
-        output.GetStringBuilder().Clear();
-        return count;
+        Transform body = Get(player).transform;
+        float side = System.Math.Sign(x - body.position.x);
+        KeyCode key = player == "sunny" ? (side > 0 ? KeyCode.RightArrow : KeyCode.LeftArrow) : (side > 0 ? KeyCode.D : KeyCode.A);
+        for (int i = 0; i < 1000 && (x - body.position.x) * side > 0.2f; i++)
+        {
+            Engine.RunFrame(key);
+        }
+        Frames(15);
+    }
+
+    /// <summary>How many times the line was printed since the scene was loaded.</summary>
+    public static int Printed(string line)
+    {
+        return output.ToString().Split('\n').Count(l => l.Trim() == line);
     }
 }

@@ -15,7 +15,7 @@ public class SceneTests
             Play.Load("MainScene");
             Play.Get("StartButton").GetComponent<SceneSwitcher>().destScene = dest;
             Play.Click("StartButton", "SwitchToStageSelectScene");
-            Assert.Equal(1, Play.Heard("buttonClick"));
+            Assert.Equal(1, Play.Printed("sound: buttonClick"));
             Play.Frames(9);
             Assert.True(Play.Get("StartButton").GetComponent<AudioSource>().isPlaying);
             Play.Frames(2);
