@@ -26,9 +26,11 @@ public static class Program
                 if (target == null)
                 {
                     Console.Error.WriteLine("no active object named " + words[1]);
-                    continue;
                 }
-                target.SendMessage(words[2], words.Length > 3 ? int.Parse(words[3]) : (object)null);
+                else
+                {
+                    target.SendMessage(words[2], words.Length > 3 ? int.Parse(words[3]) : (object)null);
+                }
             }
             else if (words.Length >= 1)
             {
