@@ -6,6 +6,7 @@ using UnityEngine;
 public class leftRightTileButton : MonoBehaviour
 {
     private Animator buttonAnimator;
+    private int playersOnButton = 0; // players standing on the button
     public leftRightTile tileScript; // leftRightTile 스크립트 참조 
 
     void Start()
@@ -22,13 +23,14 @@ public class leftRightTileButton : MonoBehaviour
     {
         if (other.CompareTag("sunny") || other.CompareTag("moony"))
         {
+            playersOnButton++;
             // 버튼을 누르는 트리거 실행
             buttonAnimator.SetTrigger("PressButton");
 
             // leftRightTile에 버튼 상태 전달 
             if (tileScript != null)
             {
-                // Either player entering sets pressed; there is no count of who is on it.
+                // Either player entering sets pressed; playersOnButton counts who is on it.
                 tileScript.SetButtonState(true);
             }
             else
@@ -41,10 +43,9 @@ public class leftRightTileButton : MonoBehaviour
     void OnTriggerExit2D(Collider2D other)
     {
         // 오브젝트가 버튼에서 벗어나면 버튼을 원래 위치로 되돌리는 트리거 실행
-        if (other.CompareTag("sunny") || other.CompareTag("moony"))
+        if ((other.CompareTag("sunny") || other.CompareTag("moony")) && --playersOnButton == 0)
         {
-            // Any player leaving releases the tile, even if the other player is still standing on
-            // the button.
+            // Only the last player leaving releases the tile.
             buttonAnimator.SetTrigger("ReleaseButton");
 
             // leftRightTile에 버튼 상태 전달

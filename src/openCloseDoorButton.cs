@@ -6,6 +6,7 @@ using UnityEngine;
 public class openCloseDoorButton : MonoBehaviour
 {
     private Animator buttonAnimator;
+    private int playersOnButton = 0; // players standing on the button
     public openCloseDoor doorScript; // openCloseDoor 스크립트 참조 
 
     void Start()
@@ -22,14 +23,14 @@ public class openCloseDoorButton : MonoBehaviour
     {
         if (other.CompareTag("sunny") || other.CompareTag("moony"))
         {
+            playersOnButton++;
             // 버튼을 누르는 트리거 실행
             buttonAnimator.SetTrigger("PressButton");
 
             // openCloseDoor에 버튼 상태 전달 
             if (doorScript != null)
             {
-                // Either player entering sets pressed; the button does not track how many are on
-                // it.
+                // Either player entering sets pressed; playersOnButton tracks how many are on it.
                 doorScript.SetButtonState(true);
             }
             else
@@ -42,9 +43,9 @@ public class openCloseDoorButton : MonoBehaviour
     void OnTriggerExit2D(Collider2D other)
     {
         // 오브젝트가 버튼에서 벗어나면 버튼을 원래 위치로 되돌리는 트리거 실행
-        if (other.CompareTag("sunny") || other.CompareTag("moony"))
+        if ((other.CompareTag("sunny") || other.CompareTag("moony")) && --playersOnButton == 0)
         {
-            // Any player leaving lowers the door, even if the other is still on the button.
+            // Only the last player leaving lowers the door.
             buttonAnimator.SetTrigger("ReleaseButton");
 
             // openCloseDoor에 버튼 상태 전달

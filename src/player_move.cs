@@ -164,9 +164,8 @@ public class player_move : MonoBehaviour
 
             if (rayHit1.collider != null || rayHit2.collider != null)
             {
-                // A hit on one layer with a miss on the other still passes, since a miss reports
-                // distance 0.
-                if (rayHit1.distance < 0.5f || rayHit2.distance < 0.5f)
+                // Only a ray that hit counts, since a miss reports distance 0.
+                if ((rayHit1.collider != null && rayHit1.distance < 0.5f) || (rayHit2.collider != null && rayHit2.distance < 0.5f))
                 {
                     jumpsRemaining = maxJumps;
                     anim.SetBool("is_jumping", false);

@@ -173,8 +173,8 @@ public class player_move_2 : MonoBehaviour
 
             if (rayHit1.collider != null || rayHit2.collider != null)
             {
-                // A miss on one layer reports distance 0 and still passes this test.
-                if (rayHit1.distance < 0.5f || rayHit2.distance < 0.5f)
+                // Only a ray that hit counts, since a miss reports distance 0.
+                if ((rayHit1.collider != null && rayHit1.distance < 0.5f) || (rayHit2.collider != null && rayHit2.distance < 0.5f))
                 {
                     jumpsRemaining = maxJumps;
                     anim.SetBool("is_jumping", false);

@@ -6,6 +6,7 @@ using UnityEngine;
 public class stage5RedButton : MonoBehaviour
 {
     private Animator buttonAnimator;
+    private int playersOnButton = 0; // players standing on the button
     public stage5RedTile tileScript;
 
     void Start()
@@ -18,13 +19,13 @@ public class stage5RedButton : MonoBehaviour
     }
 
     /// <summary>
-    /// There is no count of players inside, so if both stand here and one leaves, the tile is
-    /// released though one still stands on it.
+    /// Counts the players inside, so if both stand here and one leaves, the tile stays pressed.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
         if (other.CompareTag("sunny") || other.CompareTag("moony"))
         {
+            playersOnButton++;
             buttonAnimator.SetTrigger("PressButton");
 
             if (tileScript != null)
@@ -39,11 +40,11 @@ public class stage5RedButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Any player leaving releases the tile, even if the other player is still inside.
+    /// Only the last player leaving releases the tile.
     /// </summary>
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other.CompareTag("sunny") || other.CompareTag("moony"))
+        if ((other.CompareTag("sunny") || other.CompareTag("moony")) && --playersOnButton == 0)
         {
             buttonAnimator.SetTrigger("ReleaseButton");
 

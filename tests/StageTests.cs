@@ -115,7 +115,7 @@ public class StageTests
     }
 
     [Fact]
-    public void TilesMoveWithTheirButtons()
+    public void TilesMoveWithTheirButtonsAndHeldOnesWaitForTheLastPlayerToLeave()
     {
         Play.Load("Stage1");
         foreach ((float x, string tile, float dx, float dy, string sound) in new[]
@@ -125,11 +125,16 @@ public class StageTests
         })
         {
             Play.WalkTo("sunny", x);
+            Play.WalkTo("moony", x);
             Play.Frames(250);
             Assert.Equal(x + dx, At(tile).x, 2);
             Assert.Equal(4 + dy, At(tile).y, 2);
             Assert.Equal(1, Play.Printed("sound: " + sound));
             Play.WalkTo("sunny", x + 1);
+            Play.Frames(250);
+            Assert.Equal(x + dx, At(tile).x, 2);
+            Assert.Equal(4 + dy, At(tile).y, 2);
+            Play.WalkTo("moony", x + 1);
             Play.Frames(250);
             Assert.Equal(x, At(tile).x, 2);
             Assert.Equal(4, At(tile).y, 2);
