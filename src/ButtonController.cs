@@ -12,7 +12,7 @@ public class ButtonController : MonoBehaviour
     /// <summary>
     /// True means day; the button starts released and the day background starts visible.
     /// </summary>
-    private bool isPressed = true; //최초 출력은 day 
+    private bool isDay = true; //최초 출력은 day 
 
     private StageManager stageManager;
 
@@ -22,7 +22,7 @@ public class ButtonController : MonoBehaviour
         buttonAnimator = GetComponent<Animator>();
 
         // 최초 상태 반영
-        DayBackgroundController.Instance.HandleVisibility(isPressed);
+        DayBackgroundController.Instance.HandleVisibility(isDay);
 
         buttonAudioSource = gameObject.AddComponent<AudioSource>();
         buttonAudioSource.clip = dayNightChangeSound;
@@ -39,12 +39,12 @@ public class ButtonController : MonoBehaviour
         if (other.CompareTag("sunny") || other.CompareTag("moony"))
         {
             // Toggles on every entry, so a player stepping off and back on flips the state again.
-            isPressed = !isPressed;
+            isDay = !isDay;
             stageManager.changeIsDay();
 
-            if (isPressed)
+            if (isDay)
             {
-                // isPressed 경우 버튼으로 올라오는 트리거실행
+                // isDay 경우 버튼으로 올라오는 트리거실행
                 buttonAnimator.SetTrigger("ReleaseButton");
             }
             else
@@ -56,7 +56,7 @@ public class ButtonController : MonoBehaviour
 
 
             // DayBackgroundController의 가시성 상태 업데이트
-            DayBackgroundController.Instance.HandleVisibility(isPressed);
+            DayBackgroundController.Instance.HandleVisibility(isDay);
 
             buttonAudioSource.PlayOneShot(dayNightChangeSound);
         }
