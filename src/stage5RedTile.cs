@@ -38,8 +38,7 @@ public class stage5RedTile : MonoBehaviour
         }
         }
         else {
-            Vector3 targetPosition = originalPosition;
-            transform.position = Vector3.Lerp(transform.position, targetPosition, Time.deltaTime * lerpSpeed);
+            transform.position = Vector3.Lerp(transform.position, originalPosition, Time.deltaTime * lerpSpeed);
             hasPlayedSound = false;
         }
     }

@@ -40,8 +40,7 @@ public class upDownTile : MonoBehaviour
         }
         else 
         {
-            Vector3 targetPosition = originalPosition;
-            transform.position = Vector3.Lerp(transform.position, targetPosition, Time.deltaTime * lerpSpeed);
+            transform.position = Vector3.Lerp(transform.position, originalPosition, Time.deltaTime * lerpSpeed);
             hasPlayedSound = false; 
         }
     }
